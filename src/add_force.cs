@@ -1,0 +1,32 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class add_force : MonoBehaviour {
+	
+	public int force = 1;
+	public  GameObject player;
+	public GameObject gun_this;
+	
+	public virtual void Start ()
+	{
+		player = GameObject.FindWithTag("Player");
+	    GameObject a = ((GameObject)(GameObject.Find("WEAPON")));
+	    Player_Fire b = ((Player_Fire)(a.GetComponent(typeof(Player_Fire))));
+	    gun_this = b.gun;
+	    if (gun_this.gameObject.name == "shortgun")
+	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(6000, 7000)));
+	    if (gun_this.gameObject.name == "1_pistol")
+	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(2000, 2500)));
+	    if (gun_this.gameObject.name == "ingram_full")
+	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(5000, 6000)));
+	}
+	
+	public virtual void Awake ()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ambient_sound : MonoBehaviour{
+    public GameObject sound;
+    public ambient_sound()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        ((Component)this).audio.Play();
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    /// <summary>
+    /// Stops this object's audio, then spawns the sound prefab at this object's position and
+    /// rotation.
+    /// </summary>
+    public virtual void Sound()
+    {
+        ((Component)this).audio.Stop();
+        UnityEngine.Object.Instantiate(sound, ((Component)this).transform.position, ((Component)this).transform.rotation);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ammo : MonoBehaviour{
+    public AudioClip qwe;
+    public float distance;
+    public GameObject gun_object;
+    public MachineGun gun_object_script;
+    public ammo()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    /// <summary>
+    /// Checks every touch this frame. Tapping an object tagged ammo within 3 units of the camera
+    /// refills the clips to max_clips.
+    /// </summary>
+    public virtual void Update()
+    {
+        int g = 0;
+        Touch[] touches = Input.touches;
+        for (int i = g; i < ((Array)touches).Length; i++) {
+            if (touches[i].phase == TouchPhase.Began) {
+                Ray a = Camera.main.ScreenPointToRay(touches[i].position);
+                RaycastHit b = default(RaycastHit);
+                if ( Physics.Raycast(a, out b) && (b.collider.gameObject.tag == "ammo")) {
+                    gun_object = GameObject.FindWithTag("gun");
+                    gun_object_script = (MachineGun) gun_object.GetComponent(typeof(MachineGun));
+                    distance = Vector3.Distance(b.transform.position, ((Component)Camera.main).transform.position);
+                    // A pickup that is too far away is skipped, but later touches in the same
+                    // frame are still checked.
+                    if (distance > 3) continue;
+                    ((Component)this).audio.PlayOneShot(qwe);
+                    gun_object_script.clips = gun_object_script.max_clips;
+                    // If the magazine is empty and clips are now available, a reload starts at
+                    // once.
+                    if (gun_object_script.bulletsLeft == 0 && gun_object_script.clips != 0) StartCoroutine(gun_object_script.Reload());
+                }
+                
+            }
+            
+        }
+        
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

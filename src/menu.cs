@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class menu : MonoBehaviour {
+	public virtual void Start () {
+		// -1 equals SleepTimeout.NeverSleep, so the screen never dims while the menu waits for
+		// input.
+		Screen.sleepTimeout = -1;
+	}
+
+	public virtual void Update () {
+		int ItemID = 0;
+		Touch[] touches = Input.touches;
+		for(int i = 0; i < touches.Length; i++){
+			ItemID = i;
+			// Only a touch's first frame counts, so a held finger fires a button once.
+			if(touches[ItemID].phase == TouchPhase.Began){
+				Ray ray = Camera.main.ScreenPointToRay(touches[ItemID].position);
+				RaycastHit hit = new RaycastHit();
+				if(Physics.Raycast(ray, out hit)){
+					if(hit.collider.gameObject.tag == "about"){
+					}
+					if(hit.collider.gameObject.tag == "play"){
+						Application.LoadLevel("first");
+					}
+					if(hit.collider.gameObject.tag == "exit"){
+						Application.Quit();
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void Main () {
+	}
+}

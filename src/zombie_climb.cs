@@ -1,0 +1,47 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+[Serializable]
+public class zombie_climb : MonoBehaviour {
+	
+	public Transform zombie;
+	
+	
+	
+	public virtual IEnumerator Start ()
+	{
+		yield return new WaitForSeconds(3.4f);
+		Destroy(this.gameObject);
+		Instantiate(zombie, new Vector3 (transform.position.x, 0.25f, transform.position.z), transform.rotation);
+	    CopyTransformsRecurse (transform, zombie);
+	}
+	
+	public virtual void Update ()
+	{
+	
+	}
+	
+	public static  void CopyTransformsRecurse ( Transform scr, Transform dst  )
+	{
+	    dst.position = scr.position;
+		dst.rotation = scr.rotation;
+	
+		{
+			IEnumerator iterator1 = dst.GetEnumerator();
+			while (iterator1.MoveNext())
+			{
+				Transform child = ((Transform)iterator1.Current) as Transform;
+				Transform curSrc = scr.Find(child.name);
+				if (curSrc)
+				{
+					CopyTransformsRecurse(curSrc, child);
+				}
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
