@@ -23,7 +23,7 @@ public class AI_MAIN : MonoBehaviour {
 	public GameObject main_camera_object;
 	public PauseMenu pause_script;
 	public GameObject trigger_finish_object;
-	public GhostfromView trigger_finish_script;
+	public al trigger_finish_script;
 	public object old_object;
 	public int bullet_info;
 	public int ammo_info;
@@ -47,7 +47,7 @@ public class AI_MAIN : MonoBehaviour {
 		pause_script = (PauseMenu)main_camera_object.GetComponent(typeof(PauseMenu));
 		inst_objects = GameObject.FindGameObjectsWithTag("instantZombie");
 		trigger_finish_object = GameObject.Find("trigger_finish");
-		trigger_finish_script = (GhostfromView)trigger_finish_object.GetComponent(typeof(GhostfromView));
+		trigger_finish_script = (al)trigger_finish_object.GetComponent(typeof(al));
 	}
 
 	public void OnGUI () {
