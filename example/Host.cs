@@ -20,7 +20,6 @@ public static class Host {
 		GUI.pressed = null;
 		AudioListener.pause = false;
 		AdMobPlugin.visible = AdMobPlugin.created = AdMobPlugin.requested = false;
-		Triangles.Cleanup();
 		Scenes.Register();
 		int index;
 		Engine.Load(int.TryParse(scene, out index) ? (object)index : scene);
@@ -106,12 +105,8 @@ public static class Host {
 	// The log since the last command, a repeated line shown once with its count, then the screen.
 	public static string Output () {
 		var s = new StringBuilder();
-		for (int i = 0; i < Engine.log.Count;) {
-			int n = 1;
-			while (i + n < Engine.log.Count && Engine.log[i + n] == Engine.log[i]) n++;
-			s.AppendLine(Engine.log[i] + (n > 1 ? " (x" + n + ")" : ""));
-			i += n;
-		}
+		foreach (var line in Engine.log.GroupBy(l => l))
+			s.AppendLine(line.Key + (line.Count() > 1 ? " (x" + line.Count() + ")" : ""));
 		Engine.log.Clear();
 		s.AppendLine("screen:");
 		foreach (GUI.Drawn d in GUI.drawn)
@@ -129,7 +124,7 @@ public static class Host {
 		if (o.animation != null) s.AppendLine("  animation " + o.animation.playing);
 		foreach (Component c in o.GetComponents(typeof(Component))) {
 			if (!(c is MonoBehaviour)) { s.AppendLine("  " + c.GetType().Name + Fields(c, c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))); continue; }
-			s.AppendLine("  " + c.GetType().Name + Fields(c, c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.DeclaringType != typeof(Component))));
+			s.AppendLine("  " + c.GetType().Name + Fields(c, c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(UnityEngine.Object))));
 		}
 		return s.ToString();
 	}

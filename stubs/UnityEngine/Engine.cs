@@ -28,7 +28,7 @@ namespace UnityEngine {
 
 		public static void MakePrefab (GameObject prefab) {
 			prefab.SetPrefab(true);
-			objects.Remove(prefab);
+			objects.RemoveAll(o => o.isPrefab);
 		}
 
 		public static void Load (object level) {

@@ -34,6 +34,7 @@ namespace UnityEngine {
 		public WrapMode wrapMode;
 		public Transform[] mixingTransforms = new Transform[0];
 		public float length { get { return clip.length; } }
+		public override string ToString () { return name; }
 
 		public void AddMixingTransform (Transform mix) {
 			Array.Resize(ref mixingTransforms, mixingTransforms.Length + 1);

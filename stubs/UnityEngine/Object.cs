@@ -61,7 +61,7 @@ namespace UnityEngine {
 				return copy;
 			}
 			Type type = value.GetType();
-			if (type.IsSerializable && type.Namespace != "System" && type.Namespace != "System.Collections.Generic") {
+			if ((type.Attributes & TypeAttributes.Serializable) != 0 && type.Namespace != "System" && type.Namespace != "System.Collections.Generic") {
 				if (map.TryGetValue(value, out mapped)) return mapped;
 				object clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
 				map[value] = clone;
@@ -101,6 +101,7 @@ namespace UnityEngine {
 			this.name = name;
 			transform = new Transform();
 			transform.gameObject = this;
+			transform.transformField = transform;
 			components.Add(transform);
 			Engine.objects.Add(this);
 		}
@@ -187,9 +188,10 @@ namespace UnityEngine {
 			var t = (Transform)map[transform];
 			t.children = new List<Transform>();
 			foreach (Transform child in transform.children) {
-				GameObject childCopy = child.gameObject.CloneTree(map);
-				childCopy.transform.parentTransform = t;
-				t.children.Add(childCopy.transform);
+				child.gameObject.CloneTree(map);
+				var childCopy = (Transform)map[child];
+				childCopy.parentTransform = t;
+				t.children.Add(childCopy);
 			}
 			return copy;
 		}
