@@ -28,6 +28,8 @@ public class AnimationController_1 : MonoBehaviour
     }
     public virtual void Update()
     {
+        Regenerate();
+        Move(character.velocity.magnitude > 0);
     }
     public virtual void Move(object move)
     {

@@ -46,7 +46,10 @@ public class Player_Fire: MonoBehaviour {
 	}
 
 	public void Update () {
-		Mobile();
+		if (mobile)
+			Mobile();
+		else
+			Windows();
 	}
 
 	public void GetWeaponMobile () {

@@ -154,6 +154,31 @@ public class LevelTests : Game {
 	}
 
 	[Fact]
+	public void TheHazardAndZombiesTakeLifeThatRegenerates () {
+		Level("hold 100 20 0.8");
+		Run("wait 3");
+		Assert.InRange(Player.life, 92, 94);
+	}
+
+	[Fact]
+	public void WithMobileOffTheFire1ButtonFiresAndTheTouchButtonDoesNot () {
+		Assert.Contains("ingram_full_fire", Level("set WEAPON mobile false", "wait 0.6", "key Fire1 1"));
+		Assert.InRange(Gun.bulletsLeft, 19, 21);
+		Assert.DoesNotContain("ingram_full_fire", Run("hold Fire 1"));
+	}
+
+	[Fact]
+	public void TheGunMovesWhileThePlayerWalksAndIdlesOtherwise () {
+		Level("wait 0.6");
+		Input.touches = new[] { new Touch { position = new Vector2(100, 180), phase = TouchPhase.Stationary } };
+		Host.Frames(2);
+		Assert.Equal("move", Gun.animation.playing);
+		Input.touches = new Touch[0];
+		Host.Frames(2);
+		Assert.Equal("idle", Gun.animation.playing);
+	}
+
+	[Fact]
 	public void ThePadWalksAndASlideTurnsAndTilts () {
 		Level("hold 100 180 1");
 		Assert.Equal(29 * 5 / 30f, Host.Find("Player").transform.position.z, 3);
