@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		public class Timer { public MonoBehaviour owner; public string method; public float at; }
+		internal class Timer { public MonoBehaviour owner; public string method; public float at; }
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public float wakeAt; public int frame; }
 
 		public static List<GameObject> objects = new List<GameObject>();

@@ -61,9 +61,7 @@ namespace UnityEngine {
 			return state;
 		}
 
-		public bool Play (string name) { return Begin(name) != null; }
 		public void CrossFade (string name) { Begin(name); }
-		public void CrossFade (string name, float fadeLength) { Begin(name); }
 		public AnimationState CrossFadeQueued (string name, float fadeLength, QueueMode queue) { return Begin(name); }
 		public AnimationState PlayQueued (string name, QueueMode queue) { return Begin(name); }
 	}

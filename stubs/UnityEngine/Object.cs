@@ -23,11 +23,6 @@ namespace UnityEngine {
 		public override int GetHashCode () { return base.GetHashCode(); }
 		public override string ToString () { return name + " (" + GetType().Name + ")"; }
 
-		public static Object Instantiate (Object original) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>();
@@ -95,8 +90,6 @@ namespace UnityEngine {
 		bool active = true;
 		public Transform transform;
 
-		public GameObject () : this("New Game Object") { }
-
 		public GameObject (string name) {
 			this.name = name;
 			transform = new Transform();
@@ -163,16 +156,11 @@ namespace UnityEngine {
 
 		public void SendMessage (string method) { Messages.Send(new[] { this }, method, null, false, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string method, object value) { Messages.Send(new[] { this }, method, value, true, SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string method, SendMessageOptions options) { Messages.Send(new[] { this }, method, null, false, options); }
-		public void SendMessage (string method, object value, SendMessageOptions options) { Messages.Send(new[] { this }, method, value, true, options); }
-		public void SendMessageUpwards (string method) { Messages.Send(Messages.Upwards(this), method, null, false, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards (string method, object value) { Messages.Send(Messages.Upwards(this), method, value, true, SendMessageOptions.RequireReceiver); }
 		public void SendMessageUpwards (string method, SendMessageOptions options) { Messages.Send(Messages.Upwards(this), method, null, false, options); }
 		public void SendMessageUpwards (string method, object value, SendMessageOptions options) { Messages.Send(Messages.Upwards(this), method, value, true, options); }
 		public void BroadcastMessage (string method) { Messages.Send(Messages.Downwards(this), method, null, false, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage (string method, object value) { Messages.Send(Messages.Downwards(this), method, value, true, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage (string method, SendMessageOptions options) { Messages.Send(Messages.Downwards(this), method, null, false, options); }
-		public void BroadcastMessage (string method, object value, SendMessageOptions options) { Messages.Send(Messages.Downwards(this), method, value, true, options); }
 
 		internal GameObject CloneTree (Dictionary<object, object> map) {
 			var copy = (GameObject)MemberwiseClone();
@@ -230,8 +218,6 @@ namespace UnityEngine {
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public void SendMessage (string method) { gameObject.SendMessage(method); }
-		public void SendMessage (string method, object value) { gameObject.SendMessage(method, value); }
-		public void SendMessage (string method, SendMessageOptions options) { gameObject.SendMessage(method, options); }
 		public void SendMessageUpwards (string method, object value, SendMessageOptions options) { gameObject.SendMessageUpwards(method, value, options); }
 		public void BroadcastMessage (string method) { gameObject.BroadcastMessage(method); }
 		public void BroadcastMessage (string method, object value) { gameObject.BroadcastMessage(method, value); }

@@ -103,7 +103,6 @@ namespace UnityEngine {
 		bool stopped;
 
 		public void Stop (bool stopUpdates) { stopped = true; }
-		public void Stop () { stopped = true; }
 		public void Resume () { stopped = false; }
 
 		internal override void Tick () {
