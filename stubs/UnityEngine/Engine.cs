@@ -84,7 +84,7 @@ namespace UnityEngine {
 				if (Time.time >= t.at) { invokes.Remove(t); if (t.owner) Call(t.owner, t.method); }
 			foreach (Routine r in routines.ToArray()) {
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-				else if (r.frame < Time.frameCount && Time.time >= r.wakeAt) Step(r);
+				else if (r.frame < Time.frameCount && Time.time >= r.wakeAt && !Step(r)) routines.Remove(r);
 			}
 			foreach (Behaviour b in all) if (Runs(b) && b.started) Call(b, "LateUpdate");
 			// OnGUI runs once for a pressed button's event, then once more to repaint, as in Unity.
@@ -111,7 +111,6 @@ namespace UnityEngine {
 		}
 
 		static bool Step (Routine r) {
-			routines.Remove(r);
 			try {
 				if (!r.body.MoveNext()) return false;
 			} catch (Exception e) {
@@ -121,7 +120,6 @@ namespace UnityEngine {
 			var wait = r.body.Current as WaitForSeconds;
 			r.wakeAt = wait != null ? Time.time + wait.seconds : 0;
 			r.frame = Time.frameCount;
-			routines.Add(r);
 			return true;
 		}
 
