@@ -119,7 +119,9 @@ public class AI_MAIN : MonoBehaviour {
 				wom_count++;
 			}
 			GameObject t_GUIPlayer = GameObject.Find("GUIPLayer");
-			t_GUIPlayer.gameObject.SetActive(false);
+			if (t_GUIPlayer) {
+				t_GUIPlayer.gameObject.SetActive(false);
+			}
 			GameObject t_WEAPON = GameObject.Find("WEAPON");
 			GameObject t_weapon_camera = GameObject.Find("weapon_camera");
 			UnityEngine.Object.Destroy(t_WEAPON);

@@ -29,7 +29,7 @@ public class AnimationController_1 : MonoBehaviour
     public virtual void Update()
     {
         Regenerate();
-        Move(character.velocity.magnitude > 0);
+        if (gun) Move(character.velocity.magnitude > 0);
     }
     public virtual void Move(object move)
     {

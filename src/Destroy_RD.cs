@@ -17,7 +17,7 @@ public class Destroy_RD : MonoBehaviour {
 	GameObject floor = ((GameObject)(GameObject.Find("floor")));
 	if (is_rd == true)
 	{
-	int die = UnityEngine.Random.Range(0, die_sound.GetLength(0)-1);	
+	int die = UnityEngine.Random.Range(0, die_sound.GetLength(0));	
 	audio.PlayOneShot(die_sound[die]);
 	yield return new WaitForSeconds(0.7f);
 	Instantiate(blood_floor, new Vector3(position_blood.transform.position.x, floor.transform.position.y, position_blood.transform.position.z), Quaternion.identity);

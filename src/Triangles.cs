@@ -36,12 +36,13 @@ public class Triangles : MonoBehaviour {
 
 	/// <summary>
 	/// Returns the cached meshes when none is null and the point count (width times height) is
-	/// unchanged. Otherwise it builds a new set without destroying the old meshes.
+	/// unchanged. Otherwise it destroys the old meshes and builds a new set.
 	/// </summary>
 	public static Mesh[] GetMeshes (int totalWidth, int totalHeight) {
 		if (HasMeshes() && currentTris == totalWidth * totalHeight) {
 			return meshes;
 		}
+		Cleanup();
 		// Each mesh holds at most 21666 triangles, which is 64998 vertices, under the 65535 vertex
 		// limit of 16-bit indices.
 		int trisPerMesh = 21666;

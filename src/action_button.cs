@@ -82,6 +82,7 @@ public class action_button : MonoBehaviour {
 				            check_object.BroadcastMessage("CheckQuestObject");
 				            Set_trigger_active(false);
 				 		    Set_quest_object(null);
+				 		    return;
 				        }
 				    }
 			    }
@@ -106,6 +107,7 @@ public class action_button : MonoBehaviour {
 				        player_quest_object.BroadcastMessage("IndicateQuestObject", name_quest_object);
 				        Set_trigger_active(false);
 				        Set_quest_object(null);
+				        return;
 				    }
 				}
 			}

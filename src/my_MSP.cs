@@ -71,7 +71,7 @@ public class my_MSP : MonoBehaviour
         rotationY += InputY;
         rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, originalRotation + rotationX, 0), 0.4f);
-        PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler((PlayerCam.localRotation.x - rotationY), 0, 0), 0.4f);
+        PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler(-rotationY, 0, 0), 0.4f);
     }
     void MovePlayer()
     {

@@ -13,8 +13,8 @@ public class zombie_climb : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(3.4f);
 		Destroy(this.gameObject);
-		Instantiate(zombie, new Vector3 (transform.position.x, 0.25f, transform.position.z), transform.rotation);
-	    CopyTransformsRecurse (transform, zombie);
+		Transform zombie_copy = (Transform)Instantiate(zombie, new Vector3 (transform.position.x, 0.25f, transform.position.z), transform.rotation);
+	    CopyTransformsRecurse (transform, zombie_copy);
 	}
 	
 	public virtual void Update ()

@@ -38,12 +38,14 @@ public class LevelTests : Game {
 		Level("wait 0.1");
 		BackGDown spawner = Get<BackGDown>("spawn1");
 		spawner.zombie_array = new[] { spawner.zombie_array[2] };
+		Transform prefab = spawner.zombie_array[0].GetComponent<zombie_climb>().zombie;
 		spawner.InstantZombie();
 		Run("wait 3.3");
 		Assert.Null(Last("men(Clone)"));
 		Run("wait 0.2");
 		Assert.Null(Host.Find("zombie_climb(Clone)"));
-		Assert.Equal(0.25f, Last("men(Clone)").transform.position.y);
+		Assert.Equal(spawner.transform.position, Last("men(Clone)").transform.position);
+		Assert.Equal(Vector3.zero, prefab.position);
 	}
 
 	[Fact]
@@ -123,7 +125,7 @@ public class LevelTests : Game {
 		zombie.life = 1;
 		string died = Run("hold Fire 0.1", "wait 0.2");
 		Assert.Equal(0, Get<AI_MAIN>("ai_main").zombie);
-		Assert.Contains("zombie_die1", died);
+		Assert.Contains("zombie_die", died);
 		GameObject ragdoll = Last("ragdoll(Clone)");
 		Assert.Equal(5, ragdoll.transform.position.z);
 		Assert.InRange(ragdoll.rigidbody.force.z, 5000, 6000);
@@ -145,6 +147,7 @@ public class LevelTests : Game {
 		AI_script zombie = Zombie(0, 0, 10);
 		string dead = Run("send Player ApplyDamagePlayer 80", "wait 0.1");
 		Assert.Contains("player_die", dead);
+		Assert.DoesNotContain("Exception", dead);
 		Assert.NotNull(Drawn("you  dead"));
 		Assert.NotNull(Drawn("replay"));
 		Assert.Equal("idle", zombie.animation.playing);
@@ -313,7 +316,7 @@ public class LevelTests : Game {
 
 	[Fact]
 	public void TheCorpseIsReplacedByARagdoll () {
-		Assert.Contains("zombie_die1", Level("wait 0.1"));
+		Assert.Contains("zombie_die", Level("wait 0.1"));
 		Assert.Null(Host.Find("corpse"));
 		Assert.Equal(new Vector3(-2, 0, 8), Last("ragdoll(Clone)").transform.position);
 	}
