@@ -53,11 +53,11 @@ public class AI_MAIN : MonoBehaviour {
 	public void OnGUI () {
 		if (pause) {
 			GUI.skin = helth_skin;
-			helth_skin.label.fontSize = (int	)k;
+			helth_skin.label.fontSize = (int)k;
 			GUI.Label(new Rect(Screen.width / 2 - Screen.width * 0.15f, Screen.height * 0.02f, Screen.width * 0.3f, Screen.height * 0.133f), "pause");
 		} else {
 			GUI.skin = helth_skin;
-			helth_skin.label.fontSize = (int	)k;
+			helth_skin.label.fontSize = (int)k;
 			if (!dead) {
 				// Health above 50 is shown green, 21 to 50 yellow, and 20 or below red.
 				if (script_gun.life > 50) {

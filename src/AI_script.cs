@@ -40,11 +40,11 @@ public class AI_script : MonoBehaviour {
         animation["crawl"].layer = -1;
 		animation["stand"].layer = -1;
  		life = 100;
-		ai_main = ((GameObject)(GameObject.Find("ai_main")));
-		ai_main_script = ((AI_MAIN)(ai_main.GetComponent(typeof(AI_MAIN))));
-		target = ((GameObject)(GameObject.Find("Player")));
+		ai_main = GameObject.Find("ai_main");
+		ai_main_script = (AI_MAIN)ai_main.GetComponent(typeof(AI_MAIN));
+		target = GameObject.Find("Player");
 				
-		navMeshAgent = ((NavMeshAgent)(GetComponent(typeof(NavMeshAgent))));
+		navMeshAgent = (NavMeshAgent)GetComponent(typeof(NavMeshAgent));
 		navMeshAgent.radius = 0.2f;
 		navMeshAgent.acceleration = 1.0f;
 		navMeshAgent.stoppingDistance = 2.5f;
@@ -147,7 +147,7 @@ public class AI_script : MonoBehaviour {
 			IEnumerator iterator1 = dst.GetEnumerator();
 			while (iterator1.MoveNext())
 			{
-				Transform child = ((Transform)iterator1.Current) as Transform;
+				Transform child = (Transform)iterator1.Current;
 				Transform curSrc = scr.Find(child.name);
 				if (curSrc)
 				{

@@ -14,7 +14,7 @@ public class Destroy_RD : MonoBehaviour {
 	
 	public virtual IEnumerator Start ()
 	{
-	GameObject floor = ((GameObject)(GameObject.Find("floor")));
+	GameObject floor = GameObject.Find("floor");
 	if (is_rd == true)
 	{
 	int die = UnityEngine.Random.Range(0, die_sound.GetLength(0));	

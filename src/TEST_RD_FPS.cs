@@ -27,7 +27,7 @@ public class TEST_RD_FPS : MonoBehaviour {
 			IEnumerator iterator1 = dst.GetEnumerator();
 			while (iterator1.MoveNext())
 			{
-				Transform child = ((Transform)iterator1.Current) as Transform;
+				Transform child = (Transform)iterator1.Current;
 				Transform curSrc = scr.Find(child.name);
 				if (curSrc)
 				{

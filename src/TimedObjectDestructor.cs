@@ -18,8 +18,8 @@ public class TimedObjectDestructor : MonoBehaviour{
     public virtual void DestroyNow()
     {
         // Detached children outlive the destroyed parent.
-        if (detachChildren) ((Component)this).transform.DetachChildren();
-        Destroy(((Component)this).gameObject);
+        if (detachChildren) transform.DetachChildren();
+        Destroy(gameObject);
     }
     
     public virtual void Main()

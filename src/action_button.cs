@@ -19,10 +19,10 @@ public class action_button : MonoBehaviour {
 		W = (Screen.width * 0.125f);
 		w = (-(W / 2f));
 		button_active = false;
-		button_texture = (GUITexture)(GetComponent(typeof(GUITexture)));
+		button_texture = (GUITexture)GetComponent(typeof(GUITexture));
 		button_texture.guiTexture.pixelInset = new Rect(w, w, W, W);
-		player_quest_object = (GameObject)(GameObject.Find("player_quest_object"));
-		player_quest_script_this = (player_quest_script)(player_quest_object.GetComponent(typeof(player_quest_script)));
+		player_quest_object = GameObject.Find("player_quest_object");
+		player_quest_script_this = (player_quest_script)player_quest_object.GetComponent(typeof(player_quest_script));
 	}
 	
 	public virtual void OnGUI ()
@@ -53,8 +53,8 @@ public class action_button : MonoBehaviour {
 					if (touch.phase == TouchPhase.Began && button_texture.HitTest(touch.position))
 					    {
 				        check_object.BroadcastMessage("On");
-                        GameObject main_trigger = ((GameObject)(GameObject.Find("main_trigger")));
-                        main_trigger_js main_trigger_script = ((main_trigger_js)(main_trigger.GetComponent(typeof(main_trigger_js))));
+                        GameObject main_trigger = GameObject.Find("main_trigger");
+                        main_trigger_js main_trigger_script = (main_trigger_js)main_trigger.GetComponent(typeof(main_trigger_js));
                         if (main_trigger_script.door_open) {
                                 Set_trigger_active(false);
                                 Set_quest_object(null);

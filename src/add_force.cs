@@ -11,8 +11,8 @@ public class add_force : MonoBehaviour {
 	public virtual void Start ()
 	{
 		player = GameObject.FindWithTag("Player");
-	    GameObject a = ((GameObject)(GameObject.Find("WEAPON")));
-	    Player_Fire b = ((Player_Fire)(a.GetComponent(typeof(Player_Fire))));
+	    GameObject a = GameObject.Find("WEAPON");
+	    Player_Fire b = (Player_Fire)a.GetComponent(typeof(Player_Fire));
 	    gun_this = b.gun;
 	    if (gun_this.gameObject.name == "shortgun")
 	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(6000, 7000)));

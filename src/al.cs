@@ -27,7 +27,7 @@ public class al : MonoBehaviour {
 	
 	public virtual void Start ()
 	{		
-		main = ((GameObject)(GameObject.Find("ai_main")));
+		main = GameObject.Find("ai_main");
         inst_door.renderer.enabled = false;
 
 
@@ -55,7 +55,7 @@ public class al : MonoBehaviour {
         
         inst_door.renderer.enabled = true;
         
-        Collider m_Collider = (Collider)(GetComponent(typeof(Collider)));
+        Collider m_Collider = (Collider)GetComponent(typeof(Collider));
 		m_Collider.enabled = true;
 	}
 	

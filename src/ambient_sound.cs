@@ -10,7 +10,7 @@ public class ambient_sound : MonoBehaviour{
     
     public virtual void Start()
     {
-        ((Component)this).audio.Play();
+        audio.Play();
     }
     
     public virtual void Update()
@@ -23,8 +23,8 @@ public class ambient_sound : MonoBehaviour{
     /// </summary>
     public virtual void Sound()
     {
-        ((Component)this).audio.Stop();
-        UnityEngine.Object.Instantiate(sound, ((Component)this).transform.position, ((Component)this).transform.rotation);
+        audio.Stop();
+        UnityEngine.Object.Instantiate(sound, transform.position, transform.rotation);
     }
     
     public virtual void Main()

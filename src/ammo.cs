@@ -23,18 +23,18 @@ public class ammo : MonoBehaviour{
     {
         int g = 0;
         Touch[] touches = Input.touches;
-        for (int i = g; i < ((Array)touches).Length; i++) {
+        for (int i = g; i < touches.Length; i++) {
             if (touches[i].phase == TouchPhase.Began) {
                 Ray a = Camera.main.ScreenPointToRay(touches[i].position);
                 RaycastHit b = default(RaycastHit);
                 if ( Physics.Raycast(a, out b) && (b.collider.gameObject.tag == "ammo")) {
                     gun_object = GameObject.FindWithTag("gun");
                     gun_object_script = (MachineGun) gun_object.GetComponent(typeof(MachineGun));
-                    distance = Vector3.Distance(b.transform.position, ((Component)Camera.main).transform.position);
+                    distance = Vector3.Distance(b.transform.position, Camera.main.transform.position);
                     // A pickup that is too far away is skipped, but later touches in the same
                     // frame are still checked.
                     if (distance > 3) continue;
-                    ((Component)this).audio.PlayOneShot(qwe);
+                    audio.PlayOneShot(qwe);
                     gun_object_script.clips = gun_object_script.max_clips;
                     // If the magazine is empty and clips are now available, a reload starts at
                     // once.

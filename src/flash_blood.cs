@@ -13,7 +13,7 @@ public class flash_blood : MonoBehaviour{
     /// </summary>
     public virtual void Start()
     {
-        ((Component)this).renderer.enabled = false;
+        renderer.enabled = false;
     }
     
     public virtual void Update()
@@ -26,14 +26,14 @@ public class flash_blood : MonoBehaviour{
     /// </summary>
     public virtual IEnumerator Flash_Blood()
     {
-        ((Component)this).renderer.enabled = true;
+        renderer.enabled = true;
         yield return new WaitForSeconds(time_flash);
-        ((Component)this).renderer.enabled = false;
+        renderer.enabled = false;
     }
     
     public virtual void Flash_blood_end()
     {
-        ((Component)this).renderer.enabled = true;
+        renderer.enabled = true;
     }
     
     public virtual void Main()

@@ -20,7 +20,7 @@ public class level_complete : MonoBehaviour{
     /// </summary>
     public virtual void Level_complete()
     {
-        ((Component)this).audio.Play();
+        audio.Play();
     }
     
     public virtual void Main()

@@ -57,7 +57,7 @@ public class load_level : MonoBehaviour{
             this.menu_skin.button.normal.textColor = Color.red;
             if (GUI.Button(new Rect(Screen.width / 2 - 50 * w, Screen.height / 2 + 110 * h, 100 * w, 60 * h), "no")) {
                 // Loads by build index, using the saved level number.
-                Application.LoadLevel((int) level);
+                Application.LoadLevel(level);
                 loadlevel = true;
             }
             

@@ -33,39 +33,39 @@ public class main_menu : MonoBehaviour{
         // Each state places this object at x = 25 * state_menu; for example, state 3 puts it at
         // 75. Any state outside 0 to 5 leaves it where it is.
         if (state_menu == 0) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 0;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
         if (state_menu == 1) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 25;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
         if (state_menu == 2) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 50;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
         if (state_menu == 3) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 75;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
         if (state_menu == 4) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 100;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
         if (state_menu == 5) {
-            Vector3 position = ((Component)this).transform.position;
+            Vector3 position = transform.position;
             position.x = 125;
-            ((Component)this).transform.position = position;
+            transform.position = position;
         }
         
     }

@@ -26,11 +26,11 @@ public class main_quest_script : MonoBehaviour {
 	
 	public virtual void Start ()
 	{
-		this_collider = (Collider)(GetComponent(typeof(Collider)));
+		this_collider = (Collider)GetComponent(typeof(Collider));
 		this_collider.enabled = true;
 		
-		player_quest_object_this = (GameObject)(GameObject.Find("player_quest_object"));
-		player_quest_script_this = (player_quest_script)(player_quest_object_this.GetComponent(typeof(player_quest_script)));
+		player_quest_object_this = GameObject.Find("player_quest_object");
+		player_quest_script_this = (player_quest_script)player_quest_object_this.GetComponent(typeof(player_quest_script));
 		
 		if (quest_complete)
 		{			

@@ -66,7 +66,7 @@ public class main_trigger_js : MonoBehaviour {
 					Transform object_kill = (Transform)iterator1.Current;
 				    if (object_kill.tag == "powbox")
 				    {
-				    on_off_script kill_this_object = ((on_off_script)(object_kill.gameObject.GetComponent(typeof(on_off_script))));
+				    on_off_script kill_this_object = (on_off_script)object_kill.gameObject.GetComponent(typeof(on_off_script));
 					kill_this_object.active_object = false;              
                     kill_this_object.this_collider.enabled = false;
 				    }

@@ -26,8 +26,8 @@ public class on_off_script : MonoBehaviour {
 	public virtual void Start ()
 	{
 	this.main_trigger_object = this.transform.parent;
-	this.main_trigger_script = ((main_trigger_js)(this.main_trigger_object.gameObject.GetComponent(typeof(main_trigger_js))));
-	this_collider = (Collider)(GetComponent(typeof(Collider)));
+	this.main_trigger_script = (main_trigger_js)this.main_trigger_object.gameObject.GetComponent(typeof(main_trigger_js));
+	this_collider = (Collider)GetComponent(typeof(Collider));
 	this_collider.enabled = false;
 	}
 	

@@ -20,7 +20,7 @@ public class set_main_color : MonoBehaviour{
     
     public virtual void Set_color(object set_color)
     {
-        ((Component)this).renderer.material.color = (Color)set_color;
+        renderer.material.color = (Color)set_color;
     }
     
     public virtual void Main()

@@ -52,7 +52,7 @@ public class shoot_ray : MonoBehaviour{
             
             int toObject = 0;
             Touch[] touches = Input.touches;
-            for (int i = toObject; i < ((Array)touches).Length; i++) {
+            for (int i = toObject; i < touches.Length; i++) {
                 // Only the first frame of a touch counts, so holding a finger never repeats an
                 // action.
                 if (touches[i].phase == TouchPhase.Began) {

@@ -8,7 +8,7 @@ public class trigger_quest_object : MonoBehaviour {
 	
 	public virtual void Start ()
 	{
-		this.action_button = ((GameObject)(GameObject.Find("Action_button")));
+		this.action_button = GameObject.Find("Action_button");
 	}
 	
 	public virtual void Update ()
