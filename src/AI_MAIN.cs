@@ -120,7 +120,7 @@ public class AI_MAIN : MonoBehaviour {
 			}
 			GameObject t_GUIPlayer = GameObject.Find("GUIPLayer");
 			if (t_GUIPlayer) {
-				t_GUIPlayer.gameObject.SetActive(false);
+				t_GUIPlayer.SetActive(false);
 			}
 			GameObject t_WEAPON = GameObject.Find("WEAPON");
 			GameObject t_weapon_camera = GameObject.Find("weapon_camera");

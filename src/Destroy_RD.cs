@@ -20,7 +20,7 @@ public class Destroy_RD : MonoBehaviour {
 	int die = UnityEngine.Random.Range(0, die_sound.GetLength(0));	
 	audio.PlayOneShot(die_sound[die]);
 	yield return new WaitForSeconds(0.7f);
-	Instantiate(blood_floor, new Vector3(position_blood.transform.position.x, floor.transform.position.y, position_blood.transform.position.z), Quaternion.identity);
+	Instantiate(blood_floor, new Vector3(position_blood.position.x, floor.transform.position.y, position_blood.position.z), Quaternion.identity);
     }
 	if (is_destroy == true)
     Destroy(this.gameObject, destroy_time);

@@ -44,7 +44,7 @@ public class MachineGun : MonoBehaviour
         bulletsLeft = bulletsPerClip;
         parent_object = transform.parent;
         parent_object_script = (Player_Fire)parent_object.gameObject.GetComponent(typeof(Player_Fire));
-        muzzleFlash.renderer.enabled = false;
+        muzzleFlash.enabled = false;
         w = Screen.width / 2;
         h = Screen.height / 2;
         cross = GameObject.Find("Crosshair");
@@ -54,13 +54,13 @@ public class MachineGun : MonoBehaviour
         if (m_LastFrameShot == Time.frameCount)
         {
             enabled = true;
-            muzzleFlash.renderer.enabled = true;
+            muzzleFlash.enabled = true;
             muzzleFlash.transform.localScale = new Vector3(UnityEngine.Random.Range(-0.01f, -0.015f), 0, UnityEngine.Random.Range(-0.01f, -0.015f));
         }
         else
         {
             enabled = false;
-            muzzleFlash.renderer.enabled = false;
+            muzzleFlash.enabled = false;
         }
     }
     public virtual void Fire()

@@ -38,7 +38,7 @@ public class PauseMenu : MonoBehaviour {
 			AdMobPlugin.ShowBannerView();
 			script_gun.enabled = false;
 			pauseEnabled = true;
-			GUIPlayer.gameObject.SetActive(false);
+			GUIPlayer.SetActive(false);
 			AudioListener.pause = true;
 			// A time scale of 0 also makes AI_MAIN show its pause label.
 			Time.timeScale = 0;
@@ -61,7 +61,7 @@ public class PauseMenu : MonoBehaviour {
 			if (GUI.Button(new Rect(Screen.width / 2 - 100 * w, Screen.height / 2 - 30 * h, 200 * w, 60 * h), "resume")) {
 				AdMobPlugin.HideBannerView();
 				script_gun.enabled = true;
-				GUIPlayer.gameObject.SetActive(true);
+				GUIPlayer.SetActive(true);
 				pauseEnabled = false;
 				Time.timeScale = 1;
 				AudioListener.pause = false;

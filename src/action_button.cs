@@ -20,7 +20,7 @@ public class action_button : MonoBehaviour {
 		w = (-(W / 2f));
 		button_active = false;
 		button_texture = (GUITexture)GetComponent(typeof(GUITexture));
-		button_texture.guiTexture.pixelInset = new Rect(w, w, W, W);
+		button_texture.pixelInset = new Rect(w, w, W, W);
 		player_quest_object = GameObject.Find("player_quest_object");
 		player_quest_script_this = (player_quest_script)player_quest_object.GetComponent(typeof(player_quest_script));
 	}
@@ -39,7 +39,7 @@ public class action_button : MonoBehaviour {
 		{
 		string name_quest_object;
 
-		if (check_object.gameObject.tag == "powbox")
+		if (check_object.tag == "powbox")
 		{
 			button_texture.enabled = true;
 			
@@ -67,7 +67,7 @@ public class action_button : MonoBehaviour {
 
 		if (player_quest_script_this.is_object)
 		{
-            if (check_object.gameObject.name == "main_quest") {
+            if (check_object.name == "main_quest") {
                 button_texture.enabled = true;
 			
 			    {
@@ -90,7 +90,7 @@ public class action_button : MonoBehaviour {
 		}
 		else
 		{
-		    if (check_object.gameObject.tag == "quest_object")
+		    if (check_object.tag == "quest_object")
 		    {
 		    button_texture.enabled = true;
 			{
@@ -102,8 +102,8 @@ public class action_button : MonoBehaviour {
 		    	    Touch touch = touches[touch_index];
 				    if (touch.phase == TouchPhase.Began && button_texture.HitTest(touch.position))
 				    {
-				        UnityEngine.Object.Destroy(check_object.gameObject);
-				        name_quest_object = check_object.gameObject.name;
+				        UnityEngine.Object.Destroy(check_object);
+				        name_quest_object = check_object.name;
 				        player_quest_object.BroadcastMessage("IndicateQuestObject", name_quest_object);
 				        Set_trigger_active(false);
 				        Set_quest_object(null);

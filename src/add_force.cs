@@ -14,11 +14,11 @@ public class add_force : MonoBehaviour {
 	    GameObject a = GameObject.Find("WEAPON");
 	    Player_Fire b = (Player_Fire)a.GetComponent(typeof(Player_Fire));
 	    gun_this = b.gun;
-	    if (gun_this.gameObject.name == "shortgun")
+	    if (gun_this.name == "shortgun")
 	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(6000, 7000)));
-	    if (gun_this.gameObject.name == "1_pistol")
+	    if (gun_this.name == "1_pistol")
 	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(2000, 2500)));
-	    if (gun_this.gameObject.name == "ingram_full")
+	    if (gun_this.name == "ingram_full")
 	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(5000, 6000)));
 	}
 	
