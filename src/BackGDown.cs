@@ -14,9 +14,7 @@ public class BackGDown : MonoBehaviour {
 	/// pose, and an empty array throws.
 	/// </summary>
 	public void InstantZombie () {
-		var instin_count = zombie_array.get_length();
-		var rendom_count = UnityEngine.Random.Range(0, instin_count);
-		var zombie_object = zombie_array[rendom_count];
+		var zombie_object = zombie_array[UnityEngine.Random.Range(0, zombie_array.get_length())];
 		UnityEngine.Object.Instantiate(zombie_object, transform.position, transform.rotation);
 	}
 

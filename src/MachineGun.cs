@@ -160,10 +160,7 @@ public class MachineGun : MonoBehaviour
     {
         if (shotgun)
         {
-            RaycastHit[] hitShotgun = null;
-            hitShotgun =
-            Physics.SphereCastAll
-            (Camera.main.transform.position, radiusShotgun, Camera.main.transform.TransformDirection(Vector3.forward), range);
+            RaycastHit[] hitShotgun = Physics.SphereCastAll(Camera.main.transform.position, radiusShotgun, Camera.main.transform.TransformDirection(Vector3.forward), range);
             for (int i = 0; i < hitShotgun.Length; i++) StartCoroutine(CheckCast(hitShotgun[i]));
             yield return new WaitForSeconds(0.4f);
             audio.PlayOneShot(cock);

@@ -21,9 +21,8 @@ public class ammo : MonoBehaviour{
     /// </summary>
     public virtual void Update()
     {
-        int g = 0;
         Touch[] touches = Input.touches;
-        for (int i = g; i < touches.Length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             if (touches[i].phase == TouchPhase.Began) {
                 Ray a = Camera.main.ScreenPointToRay(touches[i].position);
                 RaycastHit b = default(RaycastHit);

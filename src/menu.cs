@@ -10,13 +10,11 @@ public class menu : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		int ItemID = 0;
 		Touch[] touches = Input.touches;
 		for(int i = 0; i < touches.Length; i++){
-			ItemID = i;
 			// Only a touch's first frame counts, so a held finger fires a button once.
-			if(touches[ItemID].phase == TouchPhase.Began){
-				Ray ray = Camera.main.ScreenPointToRay(touches[ItemID].position);
+			if(touches[i].phase == TouchPhase.Began){
+				Ray ray = Camera.main.ScreenPointToRay(touches[i].position);
 				RaycastHit hit = new RaycastHit();
 				if(Physics.Raycast(ray, out hit)){
 					if(hit.collider.gameObject.tag == "about"){

@@ -50,9 +50,8 @@ public class shoot_ray : MonoBehaviour{
         // While time is paused (timeScale 0, as the help tap sets it), every touch is ignored.
         if (Time.timeScale != 0) {
             
-            int toObject = 0;
             Touch[] touches = Input.touches;
-            for (int i = toObject; i < touches.Length; i++) {
+            for (int i = 0; i < touches.Length; i++) {
                 // Only the first frame of a touch counts, so holding a finger never repeats an
                 // action.
                 if (touches[i].phase == TouchPhase.Began) {
