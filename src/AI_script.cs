@@ -115,8 +115,8 @@ public class AI_script : MonoBehaviour {
 			    {
 			    ai_main_script.zombie = ai_main_script.zombie - 1;
 			    UnityEngine.Object.Destroy(gameObject);	        
-                Transform DC =((Transform) Instantiate(die_zombie, transform.position, transform.rotation));				
-				CopyTransformsRecurse (transform, DC);			    
+                Transform die_zombie_copy = (Transform)Instantiate(die_zombie, transform.position, transform.rotation);				
+				CopyTransformsRecurse (transform, die_zombie_copy);			    
 			    }		
 					
 		
@@ -138,17 +138,17 @@ public class AI_script : MonoBehaviour {
 			alive = false;
 		}
 	}
-	public static  void CopyTransformsRecurse ( Transform scr, Transform dst  )
+	public static  void CopyTransformsRecurse ( Transform src, Transform dst  )
 	{
-		dst.position = scr.position;
-		dst.rotation = scr.rotation;
+		dst.position = src.position;
+		dst.rotation = src.rotation;
 	
 		{
 			IEnumerator iterator1 = dst.GetEnumerator();
 			while (iterator1.MoveNext())
 			{
 				Transform child = (Transform)iterator1.Current;
-				Transform curSrc = scr.Find(child.name);
+				Transform curSrc = src.Find(child.name);
 				if (curSrc)
 				{
 					CopyTransformsRecurse(curSrc, child);

@@ -91,20 +91,20 @@ public class Player_Fire: MonoBehaviour {
 
 	public void Mobile () {
 		int i = 0;
-		Touch[] tt = Input.touches;
-		while (i < tt.Length) {
-			if (((tt[i].phase == TouchPhase.Began) || (tt[i].phase == TouchPhase.Stationary))) {
-				if (button_fire.HitTest(tt[i].position)) {
+		Touch[] touches = Input.touches;
+		while (i < touches.Length) {
+			if (((touches[i].phase == TouchPhase.Began) || (touches[i].phase == TouchPhase.Stationary))) {
+				if (button_fire.HitTest(touches[i].position)) {
 					if (machine_gun_script.select || machine_gun_script.putaway)
 						return;
 					
 					canFire = true;
 				}
 			}
-			if ((((tt[i].phase == TouchPhase.Stationary) || (tt[i].phase == TouchPhase.Moved)) && (canFire is bool && (bool)canFire)))
+			if ((((touches[i].phase == TouchPhase.Stationary) || (touches[i].phase == TouchPhase.Moved)) && (canFire is bool && (bool)canFire)))
 				gun.BroadcastMessage("Fire");
 			
-			if ((tt[i].phase == TouchPhase.Ended))
+			if ((touches[i].phase == TouchPhase.Ended))
 				canFire = false;
 			i++;
 		}

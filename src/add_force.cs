@@ -11,9 +11,9 @@ public class add_force : MonoBehaviour {
 	public virtual void Start ()
 	{
 		player = GameObject.FindWithTag("Player");
-	    GameObject a = GameObject.Find("WEAPON");
-	    Player_Fire b = (Player_Fire)a.GetComponent(typeof(Player_Fire));
-	    gun_this = b.gun;
+	    GameObject weapon = GameObject.Find("WEAPON");
+	    Player_Fire weapon_script = (Player_Fire)weapon.GetComponent(typeof(Player_Fire));
+	    gun_this = weapon_script.gun;
 	    if (gun_this.name == "shortgun")
 	    rigidbody.AddForce(player.transform.forward * (UnityEngine.Random.Range(6000, 7000)));
 	    if (gun_this.name == "1_pistol")

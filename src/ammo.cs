@@ -24,12 +24,12 @@ public class ammo : MonoBehaviour{
         Touch[] touches = Input.touches;
         for (int i = 0; i < touches.Length; i++) {
             if (touches[i].phase == TouchPhase.Began) {
-                Ray a = Camera.main.ScreenPointToRay(touches[i].position);
-                RaycastHit b = default(RaycastHit);
-                if ( Physics.Raycast(a, out b) && (b.collider.gameObject.tag == "ammo")) {
+                Ray ray = Camera.main.ScreenPointToRay(touches[i].position);
+                RaycastHit hit = default(RaycastHit);
+                if ( Physics.Raycast(ray, out hit) && (hit.collider.gameObject.tag == "ammo")) {
                     gun_object = GameObject.FindWithTag("gun");
                     gun_object_script = (MachineGun) gun_object.GetComponent(typeof(MachineGun));
-                    distance = Vector3.Distance(b.transform.position, Camera.main.transform.position);
+                    distance = Vector3.Distance(hit.transform.position, Camera.main.transform.position);
                     // A pickup that is too far away is skipped, but later touches in the same
                     // frame are still checked.
                     if (distance > 3) continue;

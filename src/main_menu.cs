@@ -79,10 +79,10 @@ public class main_menu : MonoBehaviour{
             GUI.skin = about_skin;
             GUI.Label(new Rect(Screen.width / 2 - 250, Screen.height - 50, 500, 40), "Lumen Labs 2012");
             GUI.skin = this.menu_skin;
-            int a = PlayerPrefs.GetInt("level");
+            int level = PlayerPrefs.GetInt("level");
             // Because of short-circuiting, the resume button is not drawn at all unless a level
             // above 1 was saved.
-            if (a > 1 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.35f, 200, 60), "resume")) {
+            if (level > 1 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.35f, 200, 60), "resume")) {
                 Application.LoadLevel("player_level");
             }
             

@@ -24,9 +24,9 @@ public class rat : MonoBehaviour {
 		}
 		// Within stopping distance a random target is drawn. If it is the same one, the draw
 		// repeats on the next frame.
-		Transform unknownObject = ratTarget;
+		Transform lastTarget = ratTarget;
 		ratTarget = ratTargets[UnityEngine.Random.Range(0, ratTargets.Length)].transform;
-		if (ratTarget == unknownObject) {
+		if (ratTarget == lastTarget) {
 			return;
 		}
 		navMeshAgent.destination = ratTarget.position;

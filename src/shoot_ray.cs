@@ -46,7 +46,7 @@ public class shoot_ray : MonoBehaviour{
     
     public virtual void Shoot_ray()
     {
-        int g;
+        int level;
         // While time is paused (timeScale 0, as the help tap sets it), every touch is ignored.
         if (Time.timeScale != 0) {
             
@@ -55,25 +55,25 @@ public class shoot_ray : MonoBehaviour{
                 // Only the first frame of a touch counts, so holding a finger never repeats an
                 // action.
                 if (touches[i].phase == TouchPhase.Began) {
-                    Ray a = Camera.main.ScreenPointToRay(touches[i].position);
-                    RaycastHit b = default(RaycastHit);
-                    if (Physics.Raycast(a, out b)) {
+                    Ray ray = Camera.main.ScreenPointToRay(touches[i].position);
+                    RaycastHit hit = default(RaycastHit);
+                    if (Physics.Raycast(ray, out hit)) {
                         if (RuntimeServices.EqualityOperator(currentLevel, "menu")) {
-                            if (b.collider.gameObject.name == "new") {
+                            if (hit.collider.gameObject.name == "new") {
                                 PlayerPrefs.SetInt("level", 1);
                                 Application.LoadLevel("load_level");
                             }
                             
-                            if (b.collider.gameObject.name == "help")
+                            if (hit.collider.gameObject.name == "help")
                             {
                                 Time.timeScale = 0f;
                             }
                             
-                            if (b.collider.gameObject.name == "resume") {
-                                g = PlayerPrefs.GetInt("level");
+                            if (hit.collider.gameObject.name == "resume") {
+                                level = PlayerPrefs.GetInt("level");
                                 // A saved level of 1 or less, including the unset 0, restarts at
                                 // level 1.
-                                if (g > 1) {
+                                if (level > 1) {
                                     Application.LoadLevel("load_level");
                                 } else {
                                     PlayerPrefs.SetInt("level", 1);
@@ -82,12 +82,12 @@ public class shoot_ray : MonoBehaviour{
                                 
                             }
                             
-                            if (b.collider.gameObject.name == "exit")
+                            if (hit.collider.gameObject.name == "exit")
                             {
                                 Application.Quit();
                             }
                             
-                            if (b.collider.gameObject.name == "graphics") {
+                            if (hit.collider.gameObject.name == "graphics") {
                                 q++;
                                 // Cycles 0, 1, 2, 3 and back to 0, so arrayQualityLevel must hold
                                 // at least four materials.
@@ -96,13 +96,13 @@ public class shoot_ray : MonoBehaviour{
                                 SetQuality(q);
                             }
                             
-                            if (b.collider.gameObject.name == "full")
+                            if (hit.collider.gameObject.name == "full")
                             {
                                 Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.indarkness");
                             }
                             
                         } else {
-                            if (b.collider.gameObject == weapon_indicator) {
+                            if (hit.collider.gameObject == weapon_indicator) {
                                 GameObject weaponObject = GameObject.Find("WEAPON");
                                 // Every component under WEAPON that has a GetWeaponMobile method
                                 // receives the call.

@@ -31,8 +31,8 @@ public class test_font : MonoBehaviour {
 		}
 		else{
 			// GetInt returns 0 for a missing key, so resume stays hidden on a first run.
-			int count = PlayerPrefs.GetInt("level");
-			if(count > 1){
+			int level = PlayerPrefs.GetInt("level");
+			if(level > 1){
 				if (GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 - 60, 200, 60), "resume")){
 					Application.LoadLevel("load_level");
 				}

@@ -22,17 +22,17 @@ public class zombie_climb : MonoBehaviour {
 	
 	}
 	
-	public static  void CopyTransformsRecurse ( Transform scr, Transform dst  )
+	public static  void CopyTransformsRecurse ( Transform src, Transform dst  )
 	{
-	    dst.position = scr.position;
-		dst.rotation = scr.rotation;
+	    dst.position = src.position;
+		dst.rotation = src.rotation;
 	
 		{
 			IEnumerator iterator1 = dst.GetEnumerator();
 			while (iterator1.MoveNext())
 			{
 				Transform child = (Transform)iterator1.Current;
-				Transform curSrc = scr.Find(child.name);
+				Transform curSrc = src.Find(child.name);
 				if (curSrc)
 				{
 					CopyTransformsRecurse(curSrc, child);
