@@ -20,8 +20,7 @@ public class main_menu : MonoBehaviour{
     
     public virtual void Start()
     {
-        // -1 is SleepTimeout.NeverSleep, so the screen stays on.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // timeScale persists across scene loads, so a pause set elsewhere, such as the help tap,
         // is undone here.
         Time.timeScale = 1;

@@ -4,9 +4,7 @@ using UnityEngine;
 [Serializable]
 public class menu : MonoBehaviour {
 	public virtual void Start () {
-		// -1 equals SleepTimeout.NeverSleep, so the screen never dims while the menu waits for
-		// input.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public virtual void Update () {

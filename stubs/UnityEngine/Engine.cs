@@ -198,6 +198,10 @@ namespace UnityEngine {
 
 	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public static class Screen {
 		public static int width = 800, height = 480;
 		public static float dpi = 160;
