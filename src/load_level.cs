@@ -1,6 +1,4 @@
 using System;
-using String = System.String;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
-using String = System.String;
-using System.Linq;
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// state_menu 0 is the main menu and 1 to 4 are tutorial pages. Each state moves this object along

@@ -1,8 +1,4 @@
 using System;
-using String = System.String;
-using Object = System.Object;
-using Boo.Lang.Runtime;
-using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
