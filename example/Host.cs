@@ -56,30 +56,30 @@ public static class Host {
 	}
 
 	public static string Run (string line) {
-		string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		if (a.Length == 0) return "";
+		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
 		try {
-			switch (a[0]) {
-			case "wait": Frames(FrameCount(a[1])); break;
+			switch (words[0]) {
+			case "wait": Frames(FrameCount(words[1])); break;
 			case "click": GUI.pressed = line.Trim().Substring(6); Frames(1); break;
 			case "tap":
-				Vector2 at = a.Length == 3 ? new Vector2(F(a[1]), F(a[2])) : ScreenPoint(a[1]);
+				Vector2 at = words.Length == 3 ? new Vector2(F(words[1]), F(words[2])) : ScreenPoint(words[1]);
 				Touching(at, at, 2);
 				break;
 			case "hold":
-				Vector2 held = a.Length == 4 ? new Vector2(F(a[1]), F(a[2])) : ScreenPoint(a[1]);
-				Touching(held, held, FrameCount(a[a.Length - 1]));
+				Vector2 held = words.Length == 4 ? new Vector2(F(words[1]), F(words[2])) : ScreenPoint(words[1]);
+				Touching(held, held, FrameCount(words[words.Length - 1]));
 				break;
-			case "drag": Touching(new Vector2(F(a[1]), F(a[2])), new Vector2(F(a[3]), F(a[4])), FrameCount(a[5])); break;
+			case "drag": Touching(new Vector2(F(words[1]), F(words[2])), new Vector2(F(words[3]), F(words[4])), FrameCount(words[5])); break;
 			case "key":
-				Input.held.Add(a[1]);
-				Frames(a.Length > 2 ? FrameCount(a[2]) : 1);
-				Input.held.Remove(a[1]);
+				Input.held.Add(words[1]);
+				Frames(words.Length > 2 ? FrameCount(words[2]) : 1);
+				Input.held.Remove(words[1]);
 				break;
-			case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? Value(a[3]) : null); break;
-			case "show": return Output() + Show(Find(a[1]));
-			case "set": Set(Find(a[1]), a[2], a[3]); break;
-			default: return "unknown command: " + a[0] + "\n";
+			case "send": Find(words[1]).SendMessage(words[2], words.Length > 3 ? Value(words[3]) : null); break;
+			case "show": return Output() + Show(Find(words[1]));
+			case "set": Set(Find(words[1]), words[2], words[3]); break;
+			default: return "unknown command: " + words[0] + "\n";
 			}
 		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is NullReferenceException) {
 			return "usage: wait S | click TEXT | tap X Y | tap NAME | hold X Y S | hold NAME S | drag X1 Y1 X2 Y2 S | key NAME [S] | send NAME MESSAGE [VALUE] | show NAME | set NAME FIELD VALUE (" + e.Message + ")\n";
